@@ -1,0 +1,212 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web.UI.WebControls;
+using BLWebControl;
+
+namespace PelroRa
+{
+	public class Content_Admin2 : ContentBaseClass
+	{
+		protected System.Web.UI.WebControls.Button BtnVerify;
+		protected System.Web.UI.WebControls.CompareValidator Comparevalidator1;
+		protected System.Web.UI.WebControls.CompareValidator Comparevalidator3;
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected System.Web.UI.WebControls.ImageButton IB_Submit;
+		protected System.Web.UI.WebControls.Image Image_Add;
+		protected string infoType;
+		protected System.Web.UI.WebControls.Label Label_Admin; 
+		protected System.Web.UI.WebControls.Label lblCurrentIndex;
+		protected System.Web.UI.WebControls.Label lblPageCount;
+		protected SkySword.Web.UI.PowerDataGrid MyDataGrid;
+		protected System.Web.UI.WebControls.PlaceHolder PlaceHolder1;
+		protected string _primarysql;
+		protected System.Web.UI.WebControls.TextBox TB_info_biaoti;
+		protected System.Web.UI.WebControls.TextBox TB_info_from;
+		protected System.Web.UI.WebControls.TextBox TB_News_DateB;
+		protected System.Web.UI.WebControls.DropDownList ddl_Depts;
+		protected System.Web.UI.WebControls.Label Label_Depts;
+		protected System.Web.UI.WebControls.DropDownList drpNode;
+		protected System.Web.UI.WebControls.TextBox TB_News_DateE;
+		public string PrimarySQL
+		{
+			get
+			{
+				if(ViewState["_primarysql"] == null)
+					return "";
+				return ViewState["_primarysql"].ToString();
+			}
+			set
+			{
+				ViewState["_primarysql"] = value;
+			}
+
+		}
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if(!Page.IsPostBack)
+			{
+				DataSet DepartMent; 
+				LoadDepts(out DepartMent);
+                DataSet ds_Node;
+                LoadNode(out ds_Node);
+              
+				BLFunction2.LoadDropDownListItemFromDS(ddl_Depts,DepartMent);
+				if(InfoType == null || InfoType == "")
+				{
+					ddl_Depts.Items[0].Selected = true;
+					InfoType = ddl_Depts.SelectedValue;
+				}
+				else
+				{
+					string _resultd="";
+					if(InfoType.Length>=4)
+						_resultd = InfoType.Substring(0,4);
+					if(_resultd == "DEPT")
+					ddl_Depts.Items.FindByValue(InfoType).Selected = true;
+					else
+					{
+						Label_Depts.Visible=false;
+						ddl_Depts.Visible=false;
+					}		
+
+				}	
+				CheckUserModuleRight();
+				infoType = GetFieldValue("InfoType","InfoType",InfoType,"info_roleRights");
+				PrimarySQL = "select ContentID,info_biaoti,info_fabushijian,info_status,info_level from contents where infoType = '" + (InfoType ?? "").Replace("'", "''") + "' ";
+				MyDataGrid.Columns[1].Visible = false;
+				MyDataGrid.Columns[4].Visible = false;
+				MyDataGrid.Columns[5].Visible = false;
+	
+				Image_Add.Visible = false;
+				BtnVerify.Visible = false;
+				if(HasVerifyRight)
+				{
+					MyDataGrid.Columns[1].Visible = true;
+					Image_Add.Visible = true;
+					BtnVerify.Visible = true;
+				}
+				if(HasEditRight)
+				{
+					MyDataGrid.Columns[4].Visible = true;
+					MyDataGrid.Columns[5].Visible = true;	
+					Image_Add.Visible = true;
+				}
+				ViewState.Add("_QUERYSQL",PrimarySQL);
+				BindPowerDataGrid(PrimarySQL,MyDataGrid);
+                BLFunction2.LoadDropDownListItemFromDS(drpNode, ds_Node);
+                this.drpNode.SelectedValue = this.infoType;
+
+			}
+		}
+
+		private void BtnVerify_Click(object sender, System.EventArgs e)
+		{
+			int NewsAmount = MyDataGrid.Items.Count;
+			if (NewsAmount >0)
+			{
+				string sqlStr ="";
+				for (int i=0;i<NewsAmount;i++)
+				{
+		
+					CheckBox box = (CheckBox)MyDataGrid.Items[i].FindControl("CheckBox_Verify");
+					string ID = MyDataGrid.Items[i].Cells[0].Text.Replace("'", "''");
+
+					string VerifyTime = System.DateTime.Now.ToShortDateString().ToString();
+					if(box.Checked)	//将字段更新为已审核
+					{sqlStr = sqlStr + " update Contents set info_status = 1,info_Admin='" + (SessionLoginName ?? "").Replace("'", "''") + "',info_VerifyTime='" + VerifyTime + "' where ContentID='" + ID + "';";}
+					else 		//将字段更新为未审核
+					{sqlStr = sqlStr  + " update Contents set info_status = 0,info_Admin= NULL ,info_VerifyTime=NULL where ContentID='" + ID + "';";}
+
+				}
+				DB.ExeSql(sqlStr);
+				Response.Write("<script>alert(\"更新审核状态操作完成！\");</script>");
+			}
+		}
+
+		private void MyDataGrid_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
+		{
+			string ContentID = e.Item.Cells[0].Text;
+			string strSql = string.Format(" delete from Contents  where ContentID ='{0}'",ContentID.Replace("'", "''"));
+			DB.ExeSql(strSql);
+			string query = Convert.ToString(ViewState["_QUERYSQL"]);
+			BindPowerDataGrid(query,MyDataGrid);
+		}
+
+		private void MyDataGrid_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			SetDataGridItemAttribute(e,5);
+		}		
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.ddl_Depts.SelectedIndexChanged += new System.EventHandler(this.ddl_Depts_SelectedIndexChanged);
+			this.IB_Submit.Click += new System.Web.UI.ImageClickEventHandler(this.IB_Submit_Click);
+            this.drpNode.SelectedIndexChanged += new System.EventHandler(this.drpNode_SelectedIndexChanged);
+			this.MyDataGrid.DeleteCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.MyDataGrid_DeleteCommand);
+			this.MyDataGrid.ItemDataBound += new System.Web.UI.WebControls.DataGridItemEventHandler(this.MyDataGrid_ItemDataBound);
+			this.BtnVerify.Click += new System.EventHandler(this.BtnVerify_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void IB_Submit_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+		{
+			string strWhere = PrimarySQL + BLWebControl.BLFunction2.GetSearchClause(PlaceHolder1) +
+				BLWebControl.BLFunction2.GetSearchClause("info_fabushijian",TB_News_DateB,TB_News_DateE);
+            this.ViewState.Add("_QUERYSQL",strWhere);
+			BindPowerDataGrid(strWhere,MyDataGrid);
+		}
+
+		private void ddl_Depts_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			string strPath = "Content_Admin.aspx?"+"InfoType=" + this.ddl_Depts.SelectedValue+"";
+			Response.Redirect(strPath);
+		}
+
+        private void drpNode_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+            string strPath = "" ;
+			string sType = this.drpNode.SelectedValue;
+
+            switch (sType)
+            {
+                case "BGXZ":
+                    strPath = "/OnlineOffice/FileTransfer/UploadFile.Aspx?TYPE=BGXZ";
+                    break;
+                default:
+                    strPath = string.Format("/Content/Content_Admin2.Aspx?INFOTYPE={0}", sType);
+                    break;
+            }
+			Response.Redirect(strPath);
+		}
+
+		private void Button1_Click(object sender, System.EventArgs e)
+		{
+			Response.Write("devuser");
+		}
+
+
+
+
+		public Content_Admin2()
+		{
+		}
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using BLWebControl;
+using SkySword.Web.UI;
+
+namespace PelroRa
+{
+	public partial class Content_List4 : ContentBaseClass
+	{
+		protected System.Web.UI.WebControls.CheckBox CheckBox_Verify;
+		protected System.Web.UI.WebControls.CompareValidator Comparevalidator1;
+		protected System.Web.UI.WebControls.CompareValidator Comparevalidator3;
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected System.Web.UI.HtmlControls.HtmlForm news;
+		protected System.Web.UI.WebControls.ImageButton IB_Submit;
+		protected SkySword.Web.UI.PowerDataGrid MyDataGrid;
+		protected System.Web.UI.WebControls.PlaceHolder PlaceHolder1;
+		protected System.Web.UI.WebControls.TextBox TB_info_biaoti;
+		protected System.Web.UI.WebControls.TextBox TB_info_from;
+		protected System.Web.UI.WebControls.TextBox TB_News_DateB;
+		protected System.Web.UI.WebControls.TextBox TB_News_DateE;
+		protected string infoType;
+		protected string infoView;
+
+		private void IB_Submit_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+		{
+			string strSql="select ContentID,info_biaoti,info_fabushijian,info_status,info_level from "+infoView+" where info_status='1' ";
+
+			if (InfoType != "")
+				strSql=strSql+" and info_typecode like '%"+InfoType+"%'";
+			strSql=strSql+BLFunction2.GetSearchClause(PlaceHolder1)+BLFunction2.GetSearchClause("info_fabushijian",TB_News_DateB,TB_News_DateE);
+			BindPowerDataGrid(strSql,MyDataGrid);
+		}
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (!DataFormat.CheckSafeRequest(Request["View"]))
+			{
+				DataFormat.GotoSafePage(Page);
+				Response.End();
+			}
+
+			GetUserRight();
+			infoType=GetFieldValue("InfoType","InfoType",InfoType,"info_roleRights");
+			infoView=Request["View"];
+			if (infoView==null || infoView=="" || !System.Text.RegularExpressions.Regex.IsMatch(infoView,@"^[\w\.]+$"))
+				infoView="contents";
+			if (!Page.IsPostBack)
+			{
+				if (!DataFormat.CheckSafeRequest(Request.QueryString["KEYWORD"]))
+				{
+					DataFormat.GotoSafePage(Page);
+					Response.End();
+				}
+
+				string keyword = BLFunction2.CheckNullToEmpty(Request.QueryString["KEYWORD"]);
+				string SqlStatement;
+				if (infoView == "contents")
+					SqlStatement="select ContentID,info_biaoti,info_fabushijian,info_jiezhishijian,info_status,info_level from "+infoView+" where info_status='1'  and infotype like '"+InfoType+"'";
+				else
+					SqlStatement = "select ContentID,info_biaoti,info_fabushijian,info_jiezhishijian,info_status,info_level from "+infoView+" where info_status='1' ";
+
+				if (RequestLevelCode!=string.Empty)
+					SqlStatement = SqlStatement+" and info_level = '"+RequestLevelCode+"'";
+
+				if (keyword != string.Empty) SqlStatement = "select * from " + infoView+" where info_status='1' and info_biaoti like '%"+ keyword +"%'";
+
+				MyDataGrid.Columns[0].Visible=false;
+				if (RequestLevelCode != string.Empty)
+					MyDataGrid.Columns[0].Visible=true;
+				try
+				{
+					BindPowerDataGrid(SqlStatement,MyDataGrid);
+				}
+				catch
+				{
+					Response.Write("<script>alert('无效参数。');window.parent.close();</script>");
+					Response.End();
+				}
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		#endregion
+	}
+}
