@@ -92,6 +92,16 @@ namespace PelroRa
 			InitializeComponent();
 			base.OnInit(e);
 		}
+
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.IB_Submit.Click += new System.Web.UI.ImageClickEventHandler(this.IB_Submit_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
 		#endregion
 	}
 }

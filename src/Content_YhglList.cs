@@ -6,16 +6,9 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using SkySword;
 using SkySword.Web.UI;
-using SkySword.Web.Calendar;
-using SkySword.Web.LbzPager;
-using SkySword.Web.LbzListView;
-using SkySword.Web.Chart;
-using SkySword.Web.WebCrtl;
-using SkySword.Web.Chart.CHChartCommon;
 using System.Resources;
 using System.ComponentModel;
 using BLWebControl;    
-using FreeTextBoxControls;
 namespace PelroRa
 {
 	/// <summary>
