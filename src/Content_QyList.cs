@@ -74,6 +74,7 @@ namespace PelroRa {
         /// 此方法的内容。
         /// </summary>
         private void InitializeComponent() {
+            this.IB_Submit.Click += new System.Web.UI.ImageClickEventHandler(this.IB_Submit_Click);
             this.Load += new System.EventHandler(this.Page_Load);
         }
         #endregion
