@@ -64,10 +64,11 @@ namespace PelroRa
 			{
 				string attID=ds.Tables[0].Rows[0]["AttID"].ToString();
 				Title=ds.Tables[0].Rows[0]["AttFileName"].ToString();
-				string resourceFile=@"D:\oa.portal.example\UploadFiles\Code\Data\Document\Doc\"+attID;
-				string toFile=@"D:\oa.portal.example\UploadFiles\Code\Data\Document\Doc\"+Title;
+				string docPath=System.Configuration.ConfigurationSettings.AppSettings["OADocPath"];
+				string resourceFile=System.IO.Path.Combine(Server.MapPath(docPath),attID);
+				string toFile=System.IO.Path.Combine(Server.MapPath(docPath),Title);
 	System.IO.File.Copy(resourceFile,toFile,true);
-				Link="http://oa.portal.example/UploadFiles/Code/Data/Document/Doc/"+Title;
+				Link=ResolveUrl(docPath)+Title;
 				
 			}
 		}
