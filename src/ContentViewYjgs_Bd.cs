@@ -162,7 +162,7 @@ namespace PelroRa
 				DataSet ds = DB.ExeSqlForDataSet(sql,"v_QcyjWsgs_list");
 				if ((ds!=null) && (ds.Tables[0]!=null) && (ds.Tables[0].Rows.Count==1))
 				{
-					this.xmmc=ds.Tables[0].Rows[0]["jxdj"].ToString();
+					this.xmmc=ds.Tables[0].Rows[0]["xmmc"].ToString();
 					this.QcXmmc=ds.Tables[0].Rows[0]["xmmc"].ToString();
 					this.QcJsdw=ds.Tables[0].Rows[0]["jxdj"].ToString();
 					this.QcJxlx=ds.Tables[0].Rows[0]["jxlx"].ToString();

@@ -84,6 +84,7 @@ namespace PelroRa
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.IB_Submit.Click += new System.Web.UI.ImageClickEventHandler(this.IB_Submit_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 	}

@@ -46,6 +46,12 @@ namespace PelroRa
         protected RadioButton rbSfbdf;
         private void Page_Load(object sender, System.EventArgs e)
         {
+            // A missing CONTENTID becomes an empty string, which skips the lookup instead of
+            // querying with an empty id.
+            HyyyId = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]).ToString();
+
+            if (!this.Page.IsPostBack && HyyyId != "")
+                BindData(HyyyId);
         }
 
         protected override void OnInit(EventArgs e)
@@ -66,18 +72,8 @@ namespace PelroRa
 
         }
 
-        /// <summary>
-        /// The record is read only from this handler, and only when the request is not a postback;
-        /// a button click always posts back, so as written BindData is never reached from here.
-        /// </summary>
         private void btnOk_Click(object sender, System.EventArgs e)
         {
-            // A missing CONTENTID becomes an empty string, which skips the lookup instead of
-            // querying with an empty id.
-            HyyyId = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]).ToString();
-
-            if (!this.Page.IsPostBack && HyyyId != "")
-                BindData(HyyyId);
         }
 
         /// <summary>
