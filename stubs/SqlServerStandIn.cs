@@ -2,8 +2,9 @@
 // that hands the portal's T-SQL on to SQLite (Mono.Data.Sqlite): each database is one SQLite file.
 // The T-SQL forms the pages use are rewritten outside quoted strings: "select top N ..." becomes
 // "select ... limit N", "otherdb..view" (another database on the same server) is read as "view",
-// and DATEDIFF(day, a, b) and getdate() are SQLite functions. Adapter and command builder are
-// Mono.Data.Sqlite's own.
+// and DATEDIFF(day, a, b) and getdate() are SQLite functions. A date without a time is stored as
+// 'yyyy-MM-dd', so that comparing it with such a string works as on SQL Server. Adapter and command
+// builder are Mono.Data.Sqlite's own.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -194,17 +195,32 @@ namespace Stubs
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
+			StoreDates();
 			return inner.ExecuteReader(behavior);
 		}
 
 		public override int ExecuteNonQuery()
 		{
+			StoreDates();
 			return inner.ExecuteNonQuery();
 		}
 
 		public override object ExecuteScalar()
 		{
+			StoreDates();
 			return inner.ExecuteScalar();
+		}
+
+		private void StoreDates()
+		{
+			foreach (SqliteParameter parameter in inner.Parameters)
+			{
+				if (!(parameter.Value is DateTime))
+					continue;
+				DateTime value = (DateTime)parameter.Value;
+				parameter.DbType = DbType.String;
+				parameter.Value = value.ToString(value.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			}
 		}
 	}
 
