@@ -176,7 +176,7 @@ namespace PelroRa
 
 		private void ddl_Depts_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string strPath = "Content_Admin.aspx?"+"InfoType=" + this.ddl_Depts.SelectedValue+"";
+			string strPath = "Content_Admin2.aspx?"+"InfoType=" + this.ddl_Depts.SelectedValue+"";
 			Response.Redirect(strPath);
 		}
 

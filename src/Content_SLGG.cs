@@ -180,7 +180,7 @@ namespace PelroRa {
         }
 
         private void ddl_Depts_SelectedIndexChanged(object sender, System.EventArgs e) {
-            string strPath = ("Content_Admin.aspx?" + ("InfoType=" 
+            string strPath = ("Content_Admin2.aspx?" + ("InfoType=" 
                         + (this.ddl_Depts.SelectedValue + "")));
             Response.Redirect(strPath);
         }

@@ -191,7 +191,7 @@ namespace PelroRa
         {
             // Changing department reloads the list page with the new InfoType instead of rebinding
             // in place.
-            string UrlStr = "Content_Admin.aspx?InfoType=" + ddl_Depts.SelectedValue + "";
+            string UrlStr = "Content_Admin2.aspx?InfoType=" + ddl_Depts.SelectedValue + "";
             Response.Redirect(UrlStr);
         }
     }

@@ -63,7 +63,7 @@ namespace PelroRa
 			string sReID=e.Item.Cells[0].Text;
 			string strSql=string.Format(" delete from ReMsg  where id ='{0}'",sReID);
 			DB.ExeSql(strSql);
-			MyDataGrid.DataBind();
+			BindData(Request.QueryString["ContentID"]);
 		}
 
 		private void MyDataGrid_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)

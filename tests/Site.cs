@@ -111,9 +111,11 @@ public sealed class Browser
 	public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(http.BaseAddress, path)));
 
 	/// <summary>Posts the page's form: its hidden fields, text, selects and ticked boxes, with these fields on top.</summary>
-	public string Post(params (string Name, string Value)[] fields) => Post(null, fields);
+	public string Post(params (string Name, string Value)[] fields) => Submit(null, fields);
 
-	public string Post((string Name, string FileName, byte[] Data)? file, params (string Name, string Value)[] fields)
+	public string Post((string Name, string FileName, byte[] Data) file, params (string Name, string Value)[] fields) => Submit(file, fields);
+
+	string Submit((string Name, string FileName, byte[] Data)? file, (string Name, string Value)[] fields)
 	{
 		var values = FormValues();
 		foreach (var (name, value) in fields)
@@ -160,7 +162,7 @@ public sealed class Browser
 			if (type is "hidden" or "text" or "password" || (type is "checkbox" or "radio" && input.Value.Contains("checked")))
 				values[Attr("name")] = type is "checkbox" && Attr("value") == "" ? "on" : Attr("value");
 		}
-		foreach (Match area in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>\\n?(.*?)</textarea>", RegexOptions.Singleline))
+		foreach (Match area in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>\\r?\\n?(.*?)</textarea>", RegexOptions.Singleline))
 			values[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value);
 		foreach (Match select in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
 		{
