@@ -32,6 +32,9 @@ public class AdminTests(Site site)
 	static string Box(string html, string title) =>
 		Regex.Match(Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(title)).Value, "name=\"([^\"]*CheckBox_Verify)\"").Groups[1].Value;
 
+	static string Nodes(string html) =>
+		string.Join(",", Regex.Matches(Regex.Match(html, "<select name=\"drpNode\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]* value=\"([^\"]*)\"").Select(m => m.Groups[1].Value));
+
 	[Fact]
 	public void SignInChecksThePasswordAndReturnsToThePage()
 	{
@@ -87,6 +90,24 @@ public class AdminTests(Site site)
 		Assert.Contains("window.open('ContentEdit_SLgg.aspx?InfoType=SLGG')", admin.Html);
 
 		Assert.Contains("alert(\"您没有此模块的管理权限！\")", SignIn("clerk").Get("Content/Content_Admin2.aspx?InfoType=XWDT"));
+	}
+
+	[Fact]
+	public void AdminColumnsAndNodesFollowTheUsersRights()
+	{
+		site.Sql("DB", "insert into UserInfo (loginName, password) values ('editor', 'editor'), ('verifier', 'verifier');"
+			+ "insert into UserRoles select loginId, 3 from UserInfo where loginName='editor'; insert into UserRoles select loginId, 4 from UserInfo where loginName='verifier';"
+			+ "insert into info_roleRights (RoleId, InfoType, right_edit) values (3, 'XWDT', 1); insert into info_roleRights (RoleId, InfoType, right_verify) values (4, 'XWDT', 1), (4, 'SLGG', 1)");
+		string html = SignIn("editor").Get("Content/Content_Admin2.aspx?InfoType=XWDT");
+		Assert.Contains("<td>编辑</td><td>删除</td>", html);
+		Assert.DoesNotContain("<td>审核</td>", html);
+		Assert.DoesNotContain("BtnVerify", html);
+		Assert.Equal("XWDT", Nodes(html));
+		html = SignIn("verifier").Get("Content/Content_Admin2.aspx?InfoType=XWDT");
+		Assert.Contains("<td>审核</td>", html);
+		Assert.Contains("id=\"BtnVerify\"", html);
+		Assert.DoesNotContain("<td>删除</td>", html);
+		Assert.Equal("SLGG,XWDT", Nodes(html));
 	}
 
 	[Fact]

@@ -51,6 +51,18 @@ public class ContentPageTests(Site site)
 	}
 
 	[Fact]
+	public void SearchTextIsTakenAsDataWithItsQuotesAndDots()
+	{
+		AddItem("XWDT", "O''Brien..top 5 报告", "外刊", "2025-05-03", 1);
+		var visitor = new Browser(site);
+		visitor.Get("Content/Content_List4.aspx?InfoType=XWDT");
+		visitor.Post(("TB_info_biaoti", "O'Brien..top"), (Search, "1"), ("IB_Submit.y", "1"));
+		Assert.Contains(">O'Brien..top 5 报告</a>", visitor.Html);
+		visitor.Post(("TB_info_biaoti", "O'Brien.top"), (Search, "1"), ("IB_Submit.y", "1"));
+		Assert.DoesNotContain("top 5 报告", visitor.Html);
+	}
+
+	[Fact]
 	public void List3ShowsTheHeaderOfItsTypeAndLinksToView3()
 	{
 		site.Sql("DB", "insert into d_infotype values ('dyzj_DYZS', '党员知识'); insert into info_roleRights (RoleId, InfoType, right_view) values (1, 'dyzj_DYZS', 1)");
