@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -29,8 +30,33 @@ public class AdminTests(Site site)
 
 	string Id(string title) => site.Sql("DB", $"select ContentID from Contents where info_biaoti='{title}'");
 
-	static string Box(string html, string title) =>
-		Regex.Match(Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(title)).Value, "name=\"([^\"]*CheckBox_Verify)\"").Groups[1].Value;
+	static string Row(string html, string title) => Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(title)).Value;
+
+	static string Box(string html, string title) => Regex.Match(Row(html, title), "name=\"([^\"]*CheckBox_Verify)\"").Groups[1].Value;
+
+	/// <summary>A second verifier, shenhe, ticks the item's box in the list at this path.</summary>
+	void VerifyAsShenhe(string path, string title)
+	{
+		var shenhe = SignIn("shenhe");
+		site.Sql("DB", "insert into UserRoles select loginId, 2 from UserInfo where loginName='shenhe' and loginId not in (select loginId from UserRoles)");
+		shenhe.Get(path);
+		shenhe.Post((Box(shenhe.Html, title), "on"), ("BtnVerify", "更新审核状态"));
+		Assert.Equal("1|shenhe", site.Sql("DB", $"select info_status, info_Admin from Contents where info_biaoti='{title}'"));
+	}
+
+	/// <summary>As admin, opens the row's 编辑 link of a list (through the bid-opening frame), and saves a new title.</summary>
+	void EditKeepsTheVerifier(string listHtml, string title)
+	{
+		string id = Id(title);
+		var admin = SignIn("admin");
+		admin.Get("Content/" + WebUtility.HtmlDecode(Regex.Match(Row(listHtml, title), "<a href=['\"]([^'\"]*)['\"] target=\"_blank\">编辑</a>").Groups[1].Value));
+		var frame = Regex.Match(admin.Html, "<frame [^>]*src=\"([^\"]*)\"");
+		if (frame.Success)
+			admin.Get("Content/" + frame.Groups[1].Value);
+		Assert.Contains("<option selected=\"selected\" value=\"shenhe\">shenhe</option>", admin.Html);
+		admin.Post(("TextBox_info_biaoti", title + "（改）"), ("Bt_Save", "保存"));
+		Assert.Equal(title + "（改）|shenhe", site.Sql("DB", $"select info_biaoti, info_Admin from Contents where ContentID={id}"));
+	}
 
 	static string Nodes(string html) =>
 		string.Join(",", Regex.Matches(Regex.Match(html, "<select name=\"drpNode\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]* value=\"([^\"]*)\"").Select(m => m.Groups[1].Value));
@@ -59,7 +85,6 @@ public class AdminTests(Site site)
 		Add(admin, "XWDT", "管理测试乙");
 		admin.Get("Content/Content_Admin2.aspx?InfoType=XWDT");
 		Assert.Contains("window.open('ContentEdit_SLgg.aspx?InfoType=XWDT')", admin.Html);
-		Assert.Contains($"<a href=\"ContentEdit_SLgg.aspx?CONTENTID={Id("管理测试甲")}\" target=\"_blank\">编辑</a>", admin.Html);
 		Assert.DoesNotContain("ddl_Depts", admin.Html);
 		admin.Post((Box(admin.Html, "管理测试甲"), "on"), ("BtnVerify", "更新审核状态"));
 		Assert.Contains("alert(\"更新审核状态操作完成！\")", admin.Html);
@@ -68,6 +93,8 @@ public class AdminTests(Site site)
 		string list = new Browser(site).Get("Content/Content_List4.aspx?InfoType=XWDT");
 		Assert.Contains("管理测试甲", list);
 		Assert.DoesNotContain("管理测试乙", list);
+		VerifyAsShenhe("Content/Content_Admin2.aspx?InfoType=XWDT", "管理测试甲");
+		EditKeepsTheVerifier(admin.Html, "管理测试甲");
 
 		admin.Post([("TB_info_biaoti", "测试乙"), .. Search]);
 		Assert.Contains("管理测试乙", admin.Html);
@@ -116,10 +143,9 @@ public class AdminTests(Site site)
 		var admin = SignIn("admin");
 		Add(admin, "SLGG", "受理公告管理");
 		admin.Get("Content/Content_SLGG.aspx?InfoType=SLGG");
-		Assert.Contains($"ContentEdit_SLgg.aspx?CONTENTID={Id("受理公告管理")}", admin.Html);
 		Assert.DoesNotContain("<td>删除</td>", admin.Html);
-		admin.Post((Box(admin.Html, "受理公告管理"), "on"), ("BtnVerify", "更新审核状态"));
-		Assert.Equal("1", site.Sql("DB", "select info_status from Contents where info_biaoti='受理公告管理'"));
+		VerifyAsShenhe("Content/Content_SLGG.aspx?InfoType=SLGG", "受理公告管理");
+		EditKeepsTheVerifier(admin.Html, "受理公告管理");
 		admin.Get("Content/Content_SLGG.aspx");
 		admin.Post(("__EVENTTARGET", "ddl_Depts"), ("ddl_Depts", "DEPT_JGK"));
 		Assert.Equal("/Content/Content_Admin2.aspx?InfoType=DEPT_JGK", admin.Url.PathAndQuery);
@@ -127,7 +153,8 @@ public class AdminTests(Site site)
 		Add(admin, "JRKB", "开标管理");
 		admin.Get("Content/Content_Jrkb.aspx?InfoType=JRKB");
 		Assert.Contains("window.open('EditJrkbFrame.aspx?InfoType=JRKB')", admin.Html);
-		Assert.Contains($"<a href=\"EditJrkbFrame.aspx?CONTENTID={Id("开标管理")}\" target=\"_blank\">编辑</a>", admin.Html);
+		VerifyAsShenhe("Content/Content_Jrkb.aspx?InfoType=JRKB", "开标管理");
+		EditKeepsTheVerifier(admin.Html, "开标管理");
 		admin.PostBackInRow("开标管理", "删除");
 		Assert.DoesNotContain("开标管理", admin.Html);
 		Assert.Contains("alert(\"您没有此模块的管理权限！\")", SignIn("clerk").Get("Content/Content_Jrkb.aspx?InfoType=JRKB"));

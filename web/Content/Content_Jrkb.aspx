@@ -18,7 +18,7 @@
 				<asp:TemplateColumn HeaderText="审核"><ItemTemplate><asp:CheckBox id="CheckBox_Verify" runat="server" Checked='<%# Convert.ToString(Eval("info_status")) == "1" %>' /></ItemTemplate></asp:TemplateColumn>
 				<asp:HyperLinkColumn DataTextField="info_biaoti" DataNavigateUrlField="ContentID" DataNavigateUrlFormatString="Content_View4.aspx?id={0}" Target="_blank" HeaderText="标题" />
 				<asp:BoundColumn DataField="info_fabushijian" HeaderText="发布日期" DataFormatString="{0:yyyy-MM-dd}" />
-				<asp:HyperLinkColumn Text="编辑" DataNavigateUrlField="ContentID" DataNavigateUrlFormatString="EditJrkbFrame.aspx?CONTENTID={0}" Target="_blank" HeaderText="编辑" />
+				<asp:TemplateColumn HeaderText="编辑"><ItemTemplate><a href='EditJrkbFrame.aspx?CONTENTID=<%# Eval("ContentID") %>&amp;InfoType=<%# Server.UrlEncode(InfoType) %>' target="_blank">编辑</a></ItemTemplate></asp:TemplateColumn>
 				<asp:ButtonColumn Text="删除" CommandName="Delete" HeaderText="删除" />
 			</Columns>
 		</sky:PowerDataGrid>
