@@ -154,13 +154,13 @@ namespace PelroRa
   
 					string path = System.Configuration.ConfigurationSettings.AppSettings["UploadPath"];
 					System.DateTime  dtNow=System.DateTime.Now ;
-					string strFileDate=dtNow.Year .ToString ()+dtNow.Month .ToString ()+dtNow.Day .ToString ()+dtNow.Hour .ToString ()+dtNow.Minute .ToString ()+dtNow.Second .ToString()+hpf.ContentLength .ToString() ;
+					string strFileDate=dtNow.ToString("yyyyMMddHHmmss")+hpf.ContentLength .ToString() ;
  
  
 					string filename=path+strFileDate+Extfilename   ;
 					filename=System.Web.HttpContext.Current.Request.MapPath(filename);
 					hpf.SaveAs(filename);
-					newImageFile+=filename ;
+					newImageFile=path+strFileDate+Extfilename ;
 				}
 			}
 		 
@@ -172,7 +172,7 @@ namespace PelroRa
 			ds.Tables[0].Rows[0]["info_updatetime"] =	System.DateTime.Now.ToShortDateString().ToString();
 			ds.Tables[0].Rows[0]["infotype"] =	strInfoType;
 			ds.Tables[0].Rows[0]["info_editor"] =this.SessionLoginName;
-			ds.Tables[0].Rows[0]["info_img"] = this.UploadImg.ImageUrl.ToString() ;
+			ds.Tables[0].Rows[0]["info_img"] = newImageFile!="" ? newImageFile : this.UploadImg.ImageUrl.ToString() ;
 
 
 
@@ -271,7 +271,7 @@ namespace PelroRa
 				if (!GetUserRight("Edit"))
 				{
 					Response.Write("<script>alert(\"您没有此模块的编辑权限！\");location='../public/ErrorMsg.aspx';</script>");
-					return;
+					Response.End();
 				}
 				strInfoType=this.InfoType;
 			}
@@ -284,7 +284,7 @@ namespace PelroRa
 				if (!GetUserRight(strInfoType,"Edit"))
 				{
 					Response.Write("<script>alert(\"您没有此模块的编辑权限！\");location='../public/ErrorMsg.aspx';</script>");
-					return;
+					Response.End();
 				}
 			}
 
@@ -301,7 +301,7 @@ namespace PelroRa
 				//绑定模版数据
 				BLFunction2.LoadDropDownListItems(strSql,DDL_Temp,DB);
 
-				strSql="select loginName from UserInfo  where loginId in (select loginId from UserRoles as A,info_roleRights as B where A.RoleId=B.RoleId and infoType='" +SqlQuote(InfoType)+"'and right_verify=1)"; 
+				strSql="select loginName from UserInfo  where loginId in (select loginId from UserRoles as A,info_roleRights as B where A.RoleId=B.RoleId and infoType='" +SqlQuote(strInfoType)+"'and right_verify=1)"; 
 				 //绑定审核人
 				BLFunction2.LoadDropDownListItems(strSql,DropDownList_info_admin,DB);
 				//绑定显示级别
@@ -383,7 +383,7 @@ namespace PelroRa
 					
 					string path = System.Configuration.ConfigurationSettings.AppSettings["UploadPath"];
 					System.DateTime  dtNow=System.DateTime.Now ;
-					string strFileDate=dtNow.Year .ToString ()+dtNow.Month .ToString ()+dtNow.Day .ToString ()+dtNow.Hour .ToString ()+dtNow.Minute .ToString ()+dtNow.Second .ToString()+hpf.ContentLength .ToString() ;
+					string strFileDate=dtNow.ToString("yyyyMMddHHmmss")+hpf.ContentLength .ToString() ;
  
  
 					string filename=path+strFileDate+Extfilename   ;

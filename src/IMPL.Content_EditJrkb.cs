@@ -131,10 +131,9 @@ namespace PelroRa
                             return;
                         string pathIni = System.Configuration.ConfigurationSettings.AppSettings["UploadPath"];//获取文件上传所在目录
                         DateTime nowTime = System.DateTime.Now;
-                        // Parts are joined without padding, for example 2024-1-12 3:04:05 with 512
-                        // bytes gives "2024112345512"; different times can produce the same name,
-                        // and an equal name overwrites the earlier file.
-                        string timeStamp = nowTime.Year.ToString() + nowTime.Month.ToString() + nowTime.Day.ToString() + nowTime.Hour.ToString() + nowTime.Minute.ToString() + nowTime.Second.ToString() + postedFile.ContentLength.ToString();//设置上传文件路径的时间戳，去掉不合法字符
+                        // The time to the second, each part padded, then the size: 2024-01-12 03:04:05
+                        // with 512 bytes gives "20240112030405512"; an equal name overwrites the earlier file.
+                        string timeStamp = nowTime.ToString("yyyyMMddHHmmss") + postedFile.ContentLength.ToString();//设置上传文件路径的时间戳，去掉不合法字符
                         string savePath = pathIni + timeStamp + sExt;
                         savePath = HttpContext.Current.Request.MapPath(savePath);
                         postedFile.SaveAs(savePath);//将文件保存到相关文件夹
@@ -153,7 +152,8 @@ namespace PelroRa
                 m_ds.Tables[0].Rows[0]["info_updatetime"] = System.DateTime.Now.ToShortDateString().ToString();
                 m_ds.Tables[0].Rows[0]["infotype"] = tablename;
                 m_ds.Tables[0].Rows[0]["info_editor"] = SessionLoginName;
-                m_ds.Tables[0].Rows[0]["info_img"] = imgPaths;
+                if (imgPaths != "")
+                    m_ds.Tables[0].Rows[0]["info_img"] = imgPaths;
 
                 // The original select is reused so the update can build its commands; for a new
                 // item it was the 1=2 query, which gives an insert.
@@ -235,7 +235,7 @@ namespace PelroRa
                 if (!GetUserRight("Edit"))//EDIT
                 {
                     Response.Write("<script>alert(\"您没有此模块的编辑权限！\");location='../public/ErrorMsg.aspx';</script>");
-                    return;
+                    Response.End();
                 }
                 else
                     m_InfoType = InfoType;
@@ -249,7 +249,7 @@ namespace PelroRa
                 if (!GetUserRight(m_InfoType, "Edit"))
                 {
                     Response.Write("<script>alert(\"您没有此模块的编辑权限！\");location='../public/ErrorMsg.aspx';</script>");
-                    return;
+                    Response.End();
                 }
             }
             if (!Page.IsPostBack)
@@ -259,9 +259,9 @@ namespace PelroRa
                 string selSQL;
                 selSQL = "select templatename,templateid from template order by templateid asc";
                 BLFunction2.LoadDropDownListItems(selSQL, DDL_Temp, DB);
-                // Fills the admin list with users whose role has verify rights on the current
-                // InfoType.
-                selSQL = "select loginName from UserInfo  where loginId in (select loginId from UserRoles as A,info_roleRights as B where A.RoleId=B.RoleId and infoType='" + EscapeSql(InfoType) + "'and right_verify=1)";
+                // Fills the admin list with users whose role has verify rights on the item's type:
+                // the current InfoType for a new item, the stored one for an existing item.
+                selSQL = "select loginName from UserInfo  where loginId in (select loginId from UserRoles as A,info_roleRights as B where A.RoleId=B.RoleId and infoType='" + EscapeSql(m_InfoType) + "'and right_verify=1)";
                 BLFunction2.LoadDropDownListItems(selSQL, DropDownList_info_admin, DB);
 
                 // The level list is shown only for types that define levels; otherwise it is

@@ -193,8 +193,10 @@ public class AdminTests(Site site)
 		admin.Get("Content/ContentEdit_SLgg.aspx?CONTENTID=" + id);
 		Assert.Contains("value=\"受理须知公告\" name=\"TextBox_info_biaoti\"", admin.Html);
 		Assert.Contains($"<img id=\"UploadImg\" src=\"../UploadFiles/{image}\"", admin.Html);
-		admin.Post(("TextBox_info_biaoti", "受理须知（修订）"), ("TextBox_info_fabushijian", "2025-02-03"), ("Bt_Save", "保存"));
-		Assert.Equal("受理须知（修订）|SLGG|2025-02-03", site.Sql("DB", $"select info_biaoti, infotype, info_fabushijian from Contents where ContentID={id}"));
+		admin.Post(("inFile", "plan.png", Gif), ("TextBox_info_biaoti", "受理须知（修订）"), ("TextBox_info_fabushijian", "2025-02-03"), ("Bt_Save", "保存"));
+		row = site.Sql("DB", $"select info_biaoti, infotype, info_fabushijian, info_img from Contents where ContentID={id}").Split('|');
+		Assert.Equal(["受理须知（修订）", "SLGG", "2025-02-03"], row[..3]);
+		Assert.Equal(Gif, File.ReadAllBytes(Path.Combine(site.Dir, "UploadFiles", Regex.Match(row[3], "^~/UploadFiles/([0-9]+\\.png)$").Groups[1].Value)));
 
 		Assert.Contains("alert(\"您没有此模块的编辑权限！\")", SignIn("clerk").Get("Content/ContentEdit_SLgg.aspx?InfoType=SLGG"));
 	}
@@ -219,7 +221,22 @@ public class AdminTests(Site site)
 		admin.Get("Content/Content_EditJrkb.aspx?CONTENTID=" + row[0]);
 		Assert.Contains("&lt;p&gt;九点开标&lt;/p&gt;</textarea>", admin.Html);
 		admin.Post(("txtHtm", "<p>十点开标</p>"), ("Bt_Save", "保存"));
-		Assert.Equal("<p>十点开标</p>|JRKB", site.Sql("DB", $"select info_neirong, infotype from Contents where ContentID={row[0]}"));
+		Assert.Equal($"<p>十点开标</p>|JRKB|{row[3]}", site.Sql("DB", $"select info_neirong, infotype, info_img from Contents where ContentID={row[0]}"));
+	}
+
+	[Theory]
+	[InlineData("ContentEdit_SLgg", "SLGG", "HtmlEditor1")]
+	[InlineData("Content_EditJrkb", "JRKB", "txtHtm")]
+	public void AnEditorWhoseRightIsWithdrawnCannotSave(string page, string type, string body)
+	{
+		site.Sql("DB", "insert or ignore into UserInfo (loginName, password) values ('former', 'former'); insert into UserRoles select loginId, 5 from UserInfo where loginName='former' and loginId not in (select loginId from UserRoles);"
+			+ $"insert into info_roleRights (RoleId, InfoType, right_edit) values (5, '{type}', 1)");
+		var former = SignIn("former");
+		former.Get($"Content/{page}.aspx?InfoType={type}");
+		site.Sql("DB", "delete from info_roleRights where RoleId=5");
+		former.Post(("TextBox_info_biaoti", page + "撤权后"), (body, "正文"), ("Bt_Save", "保存"));
+		Assert.Contains("alert(\"您没有此模块的编辑权限！\")", former.Html);
+		Assert.Equal("", Id(page + "撤权后"));
 	}
 
 	[Fact]
