@@ -141,15 +141,18 @@ namespace PelroRa
 		#endregion
 
 		#region 数据绑定
-		private static void Bind(BLDataAccess db, string sql, BaseDataList list)
+		private static void Bind(BLDataAccess db, string sql, BaseDataList list, params object[] values)
 		{
-			list.DataSource = db.ExeSqlForDataSet(sql, "Table").Tables[0].DefaultView;
+			list.DataSource = db.ExeSqlForDataSet(sql, "Table", values).Tables[0].DefaultView;
 			list.DataBind();
 		}
 
-		public void BindPowerDataGrid(string sql, DataGrid grid)
+		/// <summary>
+		/// values 绑定为 SQL 中的 @p0、@p1 ...
+		/// </summary>
+		public void BindPowerDataGrid(string sql, DataGrid grid, params object[] values)
 		{
-			Bind(DB, sql, grid);
+			Bind(DB, sql, grid, values);
 		}
 
 		/// <summary>

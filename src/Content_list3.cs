@@ -62,9 +62,9 @@ namespace PelroRa
 			string strSql="select ContentID,info_biaoti,info_fabushijian,info_status,info_level from "+infoView+" where info_status='1' ";
 
 			if (InfoType != "")
-				strSql=strSql+" and info_typecode like '%"+InfoType+"%'";
+				strSql=strSql+" and info_typecode like @p0";
 			strSql=strSql+BLFunction2.GetSearchClause(PlaceHolder1)+BLFunction2.GetSearchClause("info_fabushijian",TB_News_DateB,TB_News_DateE);
-			BindPowerDataGrid(strSql,MyDataGrid);
+			BindPowerDataGrid(strSql,MyDataGrid,"%"+InfoType+"%");
 		}
 
 		private void Page_Load(object sender, System.EventArgs e)
@@ -84,10 +84,10 @@ namespace PelroRa
 
 				string keyword = BLFunction2.CheckNullToEmpty(Request.QueryString["KEYWORD"]);
 
-				string SqlStatement ="select ContentID,info_biaoti,info_fabushijian,info_jiezhishijian,info_status,info_level from "+infoView+" where info_status='1'  and info_typecode like '"+InfoType+ "%'";
+				string SqlStatement ="select ContentID,info_biaoti,info_fabushijian,info_jiezhishijian,info_status,info_level from "+infoView+" where info_status='1'  and info_typecode like @p0";
 
 				if (RequestLevelCode !=string.Empty)
-					SqlStatement = SqlStatement +" and info_level = '"+RequestLevelCode+"'";
+					SqlStatement = SqlStatement +" and info_level = @p1";
 				if (keyword != string.Empty) SqlStatement = "select * from " + infoView+" where info_status='1' and info_biaoti like '%"+ keyword +"%'";
 
 				MyDataGrid.Columns[0].Visible=false;
@@ -96,7 +96,7 @@ namespace PelroRa
 
 				try
 				{
-					BindPowerDataGrid(SqlStatement,MyDataGrid);
+					BindPowerDataGrid(SqlStatement,MyDataGrid,InfoType+"%",RequestLevelCode);
 				}
 				catch
 				{

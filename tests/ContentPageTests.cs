@@ -62,6 +62,19 @@ public class ContentPageTests(Site site)
 		Assert.DoesNotContain("top 5 报告", visitor.Html);
 	}
 
+	[Theory]
+	[InlineData("Content_List4")]
+	[InlineData("Content_list3")]
+	public void ATypeOrLevelWithAQuoteIsTakenAsData(string page)
+	{
+		site.Sql("DB", $"insert into Contents (infotype, info_typecode, info_biaoti, info_status, info_level) values ('Q''A', 'Q''A,', '{page}引号类别', 1, 'L''1')");
+		var visitor = new Browser(site);
+		Assert.Contains($"{page}引号类别", visitor.Get($"Content/{page}.aspx?InfoType=Q'A"));
+		visitor.Post(("TB_info_biaoti", "引号"), (Search, "1"), ("IB_Submit.y", "1"));
+		Assert.Contains($"{page}引号类别", visitor.Html);
+		Assert.Contains($"{page}引号类别", visitor.Get($"Content/{page}.aspx?InfoType=Q'A&LevelCode=L'1"));
+	}
+
 	[Fact]
 	public void List3ShowsTheHeaderOfItsTypeAndLinksToView3()
 	{
