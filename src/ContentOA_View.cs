@@ -63,9 +63,9 @@ namespace PelroRa
 			if (ds.Tables[0].Rows.Count>0)
 			{
 				string attID=ds.Tables[0].Rows[0]["AttID"].ToString();
-				Title=ds.Tables[0].Rows[0]["AttFileName"].ToString();
+				Title=System.IO.Path.GetFileName(ds.Tables[0].Rows[0]["AttFileName"].ToString());
 				string docPath=System.Configuration.ConfigurationSettings.AppSettings["OADocPath"];
-				string resourceFile=System.IO.Path.Combine(Server.MapPath(docPath),attID);
+				string resourceFile=System.IO.Path.Combine(Server.MapPath(docPath),System.IO.Path.GetFileName(attID));
 				string toFile=System.IO.Path.Combine(Server.MapPath(docPath),Title);
 	System.IO.File.Copy(resourceFile,toFile,true);
 				Link=ResolveUrl(docPath)+Title;

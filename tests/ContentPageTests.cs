@@ -142,10 +142,11 @@ public class ContentPageTests(Site site)
 	public void ProposalsAreListedAndShownWithTheirAttachment()
 	{
 		site.Sql("oaDB", "insert into v_web_rdzx values (71, '7', '人大', 'RD-7', '王代表', '增设公交站点', '2025-04-01'), (72, '8', '政协', 'ZX-8', '李委员', '改造老旧小区', '2025-04-02');"
-			+ "insert into v_web_rdzx_text (contentID, XH, LB, BH, DB, DW, JYSY, CBR, CLJG) values (71, '7', '人大', 'RD-7', '王代表', '第三中学', '增设公交站点', '赵处长', '已采纳'), (72, '8', '政协', 'ZX-8', '李委员', '', '改造老旧小区', '', '');"
-			+ "insert into v_tdzx_DownLoad values ('att-71', 71, '公交答复.txt')");
+			+ "insert into v_web_rdzx_text (contentID, XH, LB, BH, DB, DW, JYSY, CBR, CLJG) values (71, '7', '人大', 'RD-7', '王代表', '第三中学', '增设公交站点', '赵处长', '已采纳'), (72, '8', '政协', 'ZX-8', '李委员', '', '改造老旧小区', '', ''), (73, '9', '人大', 'RD-9', '张代表', '', '旧区改造', '', '');"
+			+ "insert into v_tdzx_DownLoad values ('att-71', 71, '公交答复.txt'), ('att-73', 73, '2025/旧区答复.txt')");
 		Directory.CreateDirectory(Path.Combine(site.Dir, "UploadFiles", "Doc"));
 		File.WriteAllText(Path.Combine(site.Dir, "UploadFiles", "Doc", "att-71"), "答复内容");
+		File.WriteAllText(Path.Combine(site.Dir, "UploadFiles", "Doc", "att-73"), "答复内容");
 		var visitor = new Browser(site);
 		visitor.Get("Content/ContentOA.aspx");
 		Assert.Contains("<h3>人大政协提案</h3>", visitor.Html);
@@ -158,5 +159,7 @@ public class ContentPageTests(Site site)
 		Assert.Contains("<a href=\"/UploadFiles/Doc/公交答复.txt\">公交答复.txt</a>", visitor.Html);
 		Assert.Equal("答复内容", visitor.Get("UploadFiles/Doc/公交答复.txt"));
 		Assert.DoesNotContain("附件", visitor.Get("Content/ContentOA_view.aspx?ID=72"));
+		Assert.Contains("<a href=\"/UploadFiles/Doc/旧区答复.txt\">旧区答复.txt</a>", visitor.Get("Content/ContentOA_view.aspx?ID=73"));
+		Assert.Equal("答复内容", visitor.Get("UploadFiles/Doc/旧区答复.txt"));
 	}
 }
