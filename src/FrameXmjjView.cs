@@ -48,7 +48,8 @@ namespace PelroRa
 			if (ID != null)
 				ID = ID.Replace("'","''");
 			DataSet ds=DBxmjj.ExeSqlForDataSet("select * from v_browser where 图审编号 = '"+ID+"'","v_browser");
-			Tsbh=ds.Tables[0].Rows[0]["图审编号"].ToString();
+			if (ds.Tables[0].Rows.Count > 0)
+				Tsbh=ds.Tables[0].Rows[0]["图审编号"].ToString();
 
 		}
 

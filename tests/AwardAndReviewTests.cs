@@ -95,6 +95,7 @@ public class AwardAndReviewTests(Site site)
 		Assert.Contains("<td>TS-1</td><td>一中新校区</td><td>HGZ-001</td><td>2025-03-04</td>", visitor.Get("Content/FrmHgz.aspx"));
 		Assert.Contains("<a href=\"FrameXmjjView.aspx?ID=TS-4\" target=\"_blank\">四中礼堂</a>", visitor.Get("Content/FramXMJJ.aspx"));
 		Assert.Contains("图审编号：TS-4", visitor.Get("Content/FrameXmjjView.aspx?ID=TS-4"));
+		Assert.Contains("图审编号：</p>", visitor.Get("Content/FrameXmjjView.aspx?ID=TS-9"));
 		Assert.Contains("src=\"FramCsyj.aspx\"", visitor.Get("Content/FramCsyjView.aspx"));
 		Assert.Contains("src=\"FrameFsyj.aspx\"", visitor.Get("Content/FrameFsyjView.aspx"));
 	}
