@@ -52,7 +52,7 @@ namespace PelroRa
 					strTemp = "审批成功";
 					break;
 				default:
-					strSql = "SELECT top 7 * from v_web_Sgxk";
+					strSql = "SELECT top 7 * from v_web_Sgxk order by rq desc";
 					strPage = "Content_Sgxk.aspx";
 					strTemp = "审批成功";
 					break;

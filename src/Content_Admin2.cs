@@ -65,7 +65,7 @@ namespace PelroRa
 					if(InfoType.Length>=4)
 						_resultd = InfoType.Substring(0,4);
 					if(_resultd == "DEPT")
-					ddl_Depts.Items.FindByValue(InfoType).Selected = true;
+					ddl_Depts.SelectedIndex = ddl_Depts.Items.IndexOf(ddl_Depts.Items.FindByValue(InfoType));
 					else
 					{
 						Label_Depts.Visible=false;

@@ -77,7 +77,7 @@ namespace PelroRa {
                         _resultd = this.InfoType.Substring(0, 4);
                     }
                     if ((_resultd == "DEPT")) {
-                        this.ddl_Depts.Items.FindByValue(this.InfoType).Selected = true;
+                        this.ddl_Depts.SelectedIndex = this.ddl_Depts.Items.IndexOf(this.ddl_Depts.Items.FindByValue(this.InfoType));
                     }
                     else {
                         this.Label_Depts.Visible = false;

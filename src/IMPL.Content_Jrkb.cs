@@ -71,7 +71,7 @@ namespace PelroRa
                     if (InfoType.Length >= 4)
                         headname = InfoType.Substring(0, 4);
                     if (headname == "DEPT")
-                        ddl_Depts.Items.FindByValue(InfoType).Selected = true;
+                        ddl_Depts.SelectedIndex = ddl_Depts.Items.IndexOf(ddl_Depts.Items.FindByValue(InfoType));
                     else
                     {
                         Label_Depts.Visible = false;

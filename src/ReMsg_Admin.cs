@@ -23,7 +23,8 @@ namespace PelroRa
 			strSql=string.Format("select * from Contents where contentid='{0}'",safeID);
 		 
 			DataSet ds=DB.ExeSqlForDataSet(strSql,"Content");
-			Title =ds.Tables[0].Rows[0]["info_biaoti"].ToString();
+			if (ds.Tables[0].Rows.Count > 0)
+				Title =ds.Tables[0].Rows[0]["info_biaoti"].ToString();
 		
 		
 		}

@@ -21,6 +21,8 @@ namespace PelroRa
 			string strSql=string.Format("select * from ReMsg where id = '{0}'",(id ?? "").Replace("'","''"));
 			
 			DataSet ds=DB.ExeSqlForDataSet(strSql,"ReMsg");
+			if (ds.Tables[0].Rows.Count == 0)
+				return;
 			sRedate=ds.Tables[0].Rows[0]["ReDate"].ToString();
 			sReMsg=ds.Tables[0].Rows[0]["ReMsg"].ToString();
 			sRePhone=ds.Tables[0].Rows[0]["RePhone"].ToString();
