@@ -135,11 +135,9 @@ namespace PelroRa
                         // with 512 bytes gives "20240112030405512"; an equal name overwrites the earlier file.
                         string timeStamp = nowTime.ToString("yyyyMMddHHmmss") + postedFile.ContentLength.ToString();//设置上传文件路径的时间戳，去掉不合法字符
                         string savePath = pathIni + timeStamp + sExt;
-                        savePath = HttpContext.Current.Request.MapPath(savePath);
-                        postedFile.SaveAs(savePath);//将文件保存到相关文件夹
-                        // Paths are appended without a separator, so with several files info_img
-                        // holds them run together.
-                        imgPaths += savePath;//在一个字符串中储存所有上传成功的文件路径
+                        postedFile.SaveAs(HttpContext.Current.Request.MapPath(savePath));//将文件保存到相关文件夹
+                        // info_img keeps the virtual paths, as the other editor does, comma-separated.
+                        imgPaths += (imgPaths == "" ? "" : ",") + savePath;//在一个字符串中储存所有上传成功的文件路径
                     }
                 }
 

@@ -216,7 +216,7 @@ public class AdminTests(Site site)
 		Assert.Contains("alert(\"数据提交成功！\")", admin.Html);
 		string[] row = site.Sql("DB", "select ContentID, infotype, info_neirong, info_img from Contents where info_biaoti='明日开标安排'").Split('|');
 		Assert.Equal(["JRKB", "<p>九点开标</p>"], row[1..3]);
-		Assert.True(File.Exists(row[3]) && row[3].EndsWith(".png"));
+		Assert.Equal(Gif, File.ReadAllBytes(Path.Combine(site.Dir, "UploadFiles", Regex.Match(row[3], "^~/UploadFiles/([0-9]+\\.png)$").Groups[1].Value)));
 
 		admin.Get("Content/Content_EditJrkb.aspx?CONTENTID=" + row[0]);
 		Assert.Contains("&lt;p&gt;九点开标&lt;/p&gt;</textarea>", admin.Html);
