@@ -127,10 +127,10 @@ namespace PelroRa
  
 			if(info_fabushijian==""||info_fabushijian==null)
 				
-				info_fabushijian =System.DateTime.Now.ToShortDateString().ToString();
+				info_fabushijian =System.DateTime.Now.ToShortDateString();
 			  string info_jiezhishijian=TextBox_info_jiezhishijian.Text;
 			if(info_jiezhishijian==""||info_jiezhishijian==null)
-				info_jiezhishijian =System.DateTime.Now.ToShortDateString().ToString();
+				info_jiezhishijian =System.DateTime.Now.ToShortDateString();
 			System.Data.DataSet oDataSet1 = DB.ExeSqlForDataSet("select typename from d_infotype where infoType='"+SqlQuote(strInfoType)+"' ","infoType");
 			  
 			string infoTypeName  = oDataSet1.Tables["infoType"].Rows[0]["typename"].ToString();
@@ -166,13 +166,13 @@ namespace PelroRa
 		 
 		 
 			
-			ds.Tables[0].Rows[0]["info_fabushijian"] = info_fabushijian.ToString() ;
-			ds.Tables[0].Rows[0]["info_jiezhishijian"] = info_jiezhishijian.ToString() ;
+			ds.Tables[0].Rows[0]["info_fabushijian"] = info_fabushijian ;
+			ds.Tables[0].Rows[0]["info_jiezhishijian"] = info_jiezhishijian ;
 			ds.Tables[0].Rows[0]["info_neirong"] = HtmlEditor1.Text ;
-			ds.Tables[0].Rows[0]["info_updatetime"] =	System.DateTime.Now.ToShortDateString().ToString();
+			ds.Tables[0].Rows[0]["info_updatetime"] =	System.DateTime.Now.ToShortDateString();
 			ds.Tables[0].Rows[0]["infotype"] =	strInfoType;
 			ds.Tables[0].Rows[0]["info_editor"] =this.SessionLoginName;
-			ds.Tables[0].Rows[0]["info_img"] = newImageFile!="" ? newImageFile : this.UploadImg.ImageUrl.ToString() ;
+			ds.Tables[0].Rows[0]["info_img"] = newImageFile!="" ? newImageFile : this.UploadImg.ImageUrl ;
 
 
 
@@ -233,7 +233,7 @@ namespace PelroRa
 
 		private void DDL_Temp_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string tempid = this.DDL_Temp.SelectedValue.ToString();
+			string tempid = this.DDL_Temp.SelectedValue;
 			if(tempid == "")
 				this.LinkButton_useTemplate.Attributes.Add("onclick","javascript:window.alert('请选择一个模板！');");
 			else
@@ -242,7 +242,7 @@ namespace PelroRa
 
 		private void LinkButton_useTemplate_Click(object sender, System.EventArgs e)
 		{
-			string tempid = this.DDL_Temp.SelectedValue.ToString();
+			string tempid = this.DDL_Temp.SelectedValue;
 			System.Data.DataSet oDataSet=new DataSet();
 			if (tempid != "")
 			{
@@ -261,7 +261,7 @@ namespace PelroRa
 			System.Data.DataSet oDataSet=new DataSet();
             
 			//判断输入文章还是修改,是否是新增
-			contentID = BLFunction2.NullStringToEmpty((object)this.Request.QueryString["CONTENTID"]).ToString();
+			contentID = BLFunction2.NullStringToEmpty(this.Request.QueryString["CONTENTID"]);
 
 			string strInfoType = string.Empty;
 
@@ -335,7 +335,7 @@ namespace PelroRa
 				if (Request["InfoType"]!="" && Request["InfoType"]!=null)
 					{
 					TextBox_info_typecode.Text=Request["InfoType"]+",";
-					TextBox_info_typename.Text=GetFieldValue ("typename","infotype",Request["InfoType"].ToString(),"d_infotype")+",";
+					TextBox_info_typename.Text=GetFieldValue ("typename","infotype",Request["InfoType"],"d_infotype")+",";
 					}
 
 			}

@@ -114,7 +114,7 @@ namespace PelroRa
 					CheckBox box = (CheckBox)MyDataGrid.Items[i].FindControl("CheckBox_Verify");
 					string ID = MyDataGrid.Items[i].Cells[0].Text.Replace("'", "''");
 
-					string VerifyTime = System.DateTime.Now.ToShortDateString().ToString();
+					string VerifyTime = System.DateTime.Now.ToShortDateString();
 					if(box.Checked)	//将字段更新为已审核
 					{sqlStr = sqlStr + " update Contents set info_status = 1,info_Admin='" + (SessionLoginName ?? "").Replace("'", "''") + "',info_VerifyTime='" + VerifyTime + "' where ContentID='" + ID + "';";}
 					else 		//将字段更新为未审核
@@ -176,7 +176,7 @@ namespace PelroRa
 
 		private void ddl_Depts_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string strPath = "Content_Admin2.aspx?"+"InfoType=" + this.ddl_Depts.SelectedValue+"";
+			string strPath = "Content_Admin2.aspx?InfoType=" + this.ddl_Depts.SelectedValue;
 			Response.Redirect(strPath);
 		}
 

@@ -48,7 +48,7 @@ namespace PelroRa
         {
             // A missing CONTENTID becomes an empty string, which skips the lookup instead of
             // querying with an empty id.
-            HyyyId = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]).ToString();
+            HyyyId = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]);
 
             if (!this.Page.IsPostBack && HyyyId != "")
                 BindData(HyyyId);

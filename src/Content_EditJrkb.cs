@@ -104,12 +104,12 @@ namespace PelroRa
                 string fbsj = TextBox_info_fabushijian.Text;
                 // A blank publish date defaults to today in the server's short date format.
                 if (fbsj == "" || fbsj == null)
-                    fbsj = System.DateTime.Now.ToShortDateString().ToString();
+                    fbsj = System.DateTime.Now.ToShortDateString();
 
 
                 string yxsj = TextBox_info_jiezhishijian.Text;
                 if (yxsj == "" || yxsj == null)
-                    yxsj = System.DateTime.Now.ToShortDateString().ToString();
+                    yxsj = System.DateTime.Now.ToShortDateString();
                 // The type must exist in d_infotype; if it does not, Rows[0] throws and the save
                 // is abandoned.
                 DataSet dsType = DB.ExeSqlForDataSet("select typename from d_infotype where infoType='" + EscapeSql(tablename) + "' ", "infoType");
@@ -147,7 +147,7 @@ namespace PelroRa
                 m_ds.Tables[0].Rows[0]["info_neirong"] = this.txtHtm.Value;
 
                 // info_updatetime is always set to today, whatever value the controls supplied.
-                m_ds.Tables[0].Rows[0]["info_updatetime"] = System.DateTime.Now.ToShortDateString().ToString();
+                m_ds.Tables[0].Rows[0]["info_updatetime"] = System.DateTime.Now.ToShortDateString();
                 m_ds.Tables[0].Rows[0]["infotype"] = tablename;
                 m_ds.Tables[0].Rows[0]["info_editor"] = SessionLoginName;
                 if (imgPaths != "")
@@ -198,7 +198,7 @@ namespace PelroRa
         /// </summary>
         private void DDL_Temp_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            string templateID = this.DDL_Temp.SelectedValue.ToString();
+            string templateID = this.DDL_Temp.SelectedValue;
             if (templateID == "")
                 LinkButton_useTemplate.Attributes.Add("onclick", "javascript:window.alert('请选择一个模板！');");
             else
@@ -207,7 +207,7 @@ namespace PelroRa
 
         private void LinkButton_useTemplate_Click(object sender, System.EventArgs e)
         {
-            string templateID = this.DDL_Temp.SelectedValue.ToString();
+            string templateID = this.DDL_Temp.SelectedValue;
             if (templateID != "")
             {
                 DataSet m_dsTemplate = new DataSet();
@@ -226,7 +226,7 @@ namespace PelroRa
         /// </summary>
         private void Page_Load(object sender, System.EventArgs e)
         {
-            contentID = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]).ToString();
+            contentID = BLFunction2.NullStringToEmpty(Request.QueryString["CONTENTID"]);
             string m_InfoType = string.Empty;
             if (contentID == "")//新增新闻
             {
@@ -286,7 +286,7 @@ namespace PelroRa
                     // The trailing comma matches the comma-terminated list format of the type code
                     // and name fields.
                     this.TextBox_info_typecode.Text = Request["InfoType"] + ",";
-                    this.TextBox_info_typename.Text = GetFieldValue("typename", "infotype", Request["InfoType"].ToString(), "d_infotype") + ",";
+                    this.TextBox_info_typename.Text = GetFieldValue("typename", "infotype", Request["InfoType"], "d_infotype") + ",";
                 }
             }
         }

@@ -127,7 +127,7 @@ namespace PelroRa
                     // Cell 0 must hold the ContentID; the update statements rely on that column
                     // order.
                     string info_id = this.MyDataGrid.Items[i].Cells[0].Text;
-                    string verifytime = System.DateTime.Now.ToShortDateString().ToString();
+                    string verifytime = System.DateTime.Now.ToShortDateString();
                     if (CheckBox_Verify.Checked == true)
                         sqlStr = sqlStr + " update Contents set info_status = 1,info_Admin='"+EscapeSql(SessionLoginName)+"',info_VerifyTime='"+EscapeSql(verifytime)+"' where ContentID='" + EscapeSql(info_id) + "';";
                     else
@@ -191,7 +191,7 @@ namespace PelroRa
         {
             // Changing department reloads the list page with the new InfoType instead of rebinding
             // in place.
-            string UrlStr = "Content_Admin2.aspx?InfoType=" + ddl_Depts.SelectedValue + "";
+            string UrlStr = "Content_Admin2.aspx?InfoType=" + ddl_Depts.SelectedValue;
             Response.Redirect(UrlStr);
         }
     }

@@ -86,9 +86,8 @@ namespace PelroRa {
                 }
                 this.CheckUserModuleRight();
                 this.infoType = this.GetFieldValue("InfoType", "InfoType", this.InfoType, "info_roleRights");
-                this.PrimarySQL = (("select ContentID,info_biaoti,info_fabushijian,info_status,info_level from co" +
-                    "ntents where infoType = \'" +
-                    ((this.InfoType ?? "").Replace("'", "''") + "\' ")));
+                this.PrimarySQL = "select ContentID,info_biaoti,info_fabushijian,info_status,info_level from contents where infoType = '" +
+                    (this.InfoType ?? "").Replace("'", "''") + "' ";
                 this.MyDataGrid.Columns[1].Visible = false;
                 this.MyDataGrid.Columns[4].Visible = false;
                 this.MyDataGrid.Columns[5].Visible = false;
@@ -114,22 +113,20 @@ namespace PelroRa {
             if ((NewsAmount > 0)) {
                 string sqlStr = "";
                 for (int i = 0; (i < NewsAmount); i++) {
-                    CheckBox box = ((CheckBox)(this.MyDataGrid.Items[i].FindControl("CheckBox_Verify")));
+                    CheckBox box = (CheckBox)this.MyDataGrid.Items[i].FindControl("CheckBox_Verify");
                     string ID = this.MyDataGrid.Items[i].Cells[0].Text.Replace("'", "''");
-                    string VerifyTime = System.DateTime.Now.ToShortDateString().ToString();
+                    string VerifyTime = System.DateTime.Now.ToShortDateString();
                     if (box.Checked) {
                         //将字段更新为已审核
-                        sqlStr = (sqlStr + " update Contents set info_status = 1,info_Admin=\'" + (this.SessionLoginName ?? "").Replace("'", "''") 
-                                        + ("\',info_VerifyTime=\'" + VerifyTime) 
-                                        + ("\' where ContentID=\'" + ID) 
-                                        + "\';");
+                        sqlStr = sqlStr + " update Contents set info_status = 1,info_Admin='" + (this.SessionLoginName ?? "").Replace("'", "''") 
+                                        + "',info_VerifyTime='" + VerifyTime 
+                                        + "' where ContentID='" + ID 
+                                        + "';";
                     }
                     else {
                         //将字段更新为未审核
-                        sqlStr = (sqlStr 
-                                    + (" update Contents set info_status = 0,info_Admin= NULL ,info_VerifyTime=NULL wh" +
-                                        "ere ContentID=\'" +
-                                        (ID + "\';")));
+                        sqlStr = sqlStr + " update Contents set info_status = 0,info_Admin= NULL ,info_VerifyTime=NULL where ContentID='" +
+                                        ID + "';";
                     }
                 }
                 DB.ExeSql(sqlStr);
@@ -139,7 +136,7 @@ namespace PelroRa {
 
         private void MyDataGrid_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e) {
             string ContentID = e.Item.Cells[0].Text;
-            string strSql = string.Format(" delete from Contents  where ContentID =\'{0}\'", ContentID.Replace("'", "''"));
+            string strSql = string.Format(" delete from Contents  where ContentID ='{0}'", ContentID.Replace("'", "''"));
             DB.ExeSql(strSql);
             string query = Convert.ToString(this.ViewState["_QUERYSQL"]);
             this.BindPowerDataGrid(query, this.MyDataGrid);
@@ -180,8 +177,7 @@ namespace PelroRa {
         }
 
         private void ddl_Depts_SelectedIndexChanged(object sender, System.EventArgs e) {
-            string strPath = ("Content_Admin2.aspx?" + ("InfoType=" 
-                        + (this.ddl_Depts.SelectedValue + "")));
+            string strPath = "Content_Admin2.aspx?InfoType=" + this.ddl_Depts.SelectedValue;
             Response.Redirect(strPath);
         }
     }

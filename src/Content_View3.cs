@@ -47,7 +47,7 @@ namespace PelroRa
 				if(contxtID!=null)id=contxtID;
 				if (id!=null && id!="")
 					ShowContentFromID(id);
-				else if(Request.QueryString["Text"]!=null && Request.QueryString["Text"].ToString()!="")
+				else if(Request.QueryString["Text"]!=null && Request.QueryString["Text"]!="")
 					ShowContentFromTitle(Request.QueryString["Text"]);
 				else
 				{
@@ -68,10 +68,10 @@ namespace PelroRa
 				Response.End();
 			}
 
-			string title=BLFunction2.NullStringToEmpty(sTitle).ToString();
+			string title=BLFunction2.NullStringToEmpty(sTitle);
 			string strSql=String.Format("select * from contents WHERE info_biaoti='{0}'",title);
-			if (Request["InfoType"]!=null && Request["InfoType"].ToString() !="")
-				strSql+=String.Format(" and infotype='{0}'",Request["InfoType"].ToString().Replace("'","''"));
+			if (Request["InfoType"]!=null && Request["InfoType"] !="")
+				strSql+=String.Format(" and infotype='{0}'",Request["InfoType"].Replace("'","''"));
 			DataSet ds= DB.ExeSqlForDataSet(strSql,"contents");
 			if (ds.Tables[0].Rows.Count==0)
 				neiRong="请在后台添加相应内容。";
@@ -83,8 +83,8 @@ namespace PelroRa
 					Response.Write("<script>alert(\"您没有查看此信息的权限！\");window.close();</script>");
 					Response.End();
 				}
-				if ( Request["bt"]!=null && Request["bt"].ToString() != "" )
-					biaoTi=Request["bt"].ToString().Trim();
+				if ( Request["bt"]!=null && Request["bt"] != "" )
+					biaoTi=Request["bt"].Trim();
 				else
 					biaoTi=ds.Tables[0].Rows[0]["info_biaoti"].ToString();
 				neiRong=BLFunction2.FormatString(ds.Tables[0].Rows[0]["info_neirong"].ToString());
@@ -115,7 +115,7 @@ namespace PelroRa
 				Response.End();
 			}
 
-			string id=BLFunction2.NullStringToEmpty(sId).ToString();
+			string id=BLFunction2.NullStringToEmpty(sId);
 			string strSql=String.Format("select * from contents WHERE contentid='{0}'",id);
 
 			DataSet ds= DB.ExeSqlForDataSet(strSql,"contents");

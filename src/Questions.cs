@@ -26,7 +26,7 @@ namespace PelroRa
 				Response.End();
 			}
 
-			QuestionsID=BLFunction2.NullStringToEmpty(Request.QueryString["questionid"]).ToString();
+			QuestionsID=BLFunction2.NullStringToEmpty(Request.QueryString["questionid"]);
 			if (!IsPostBack)
 			{
 				if (QuestionsID=="") return;

@@ -65,9 +65,9 @@ namespace PelroRa
 
 			virtualPath=BLFunction.GetVirtualPath();
 			if (!this.Page.IsPostBack)
-				if( Request.QueryString["CONTENTID"] !=null && Request.QueryString["CONTENTID"].ToString() != "")
-					ShowContentFromID(Request.QueryString["CONTENTID"].ToString());
-				else if( Request.QueryString["Text"] !=null && Request.QueryString["Text"].ToString() != "")
+				if( Request.QueryString["CONTENTID"] !=null && Request.QueryString["CONTENTID"] != "")
+					ShowContentFromID(Request.QueryString["CONTENTID"]);
+				else if( Request.QueryString["Text"] !=null && Request.QueryString["Text"] != "")
 					ShowContentFromTitle(Request.QueryString["Text"]);
 				else 
 				{
@@ -88,10 +88,10 @@ namespace PelroRa
 			string sql="";
 			string typeCode="";//信息类型代码
 			
-			sTitle=BLFunction2.NullStringToEmpty(sTitle).ToString();
+			sTitle=BLFunction2.NullStringToEmpty(sTitle);
 			sql="select * from contents WHERE info_biaoti='"+sTitle.Replace("'","''")+"'";
-			if (Request["InfoType"] !=null && Request["InfoType"].ToString() != "")
-				sql+=" and infotype='"+Request["InfoType"].ToString().Replace("'","''")+"'";
+			if (Request["InfoType"] !=null && Request["InfoType"] != "")
+				sql+=" and infotype='"+Request["InfoType"].Replace("'","''")+"'";
 			DataSet ds=DB.ExeSqlForDataSet(sql,"contents");
 			if (ds.Tables[0].Rows.Count==0)
 			{
@@ -105,8 +105,8 @@ namespace PelroRa
 					Response.Write("<script>alert(\"您没有查看此信息的权限！\");window.close();</script>");
 					Response.End();
 				}
-				if (Request["bt"] !=null && Request["bt"].ToString() != "")
-					biaoTi=Request["bt"].ToString().Trim();
+				if (Request["bt"] !=null && Request["bt"] != "")
+					biaoTi=Request["bt"].Trim();
 				else
 					biaoTi=ds.Tables[0].Rows[0]["info_biaoti"].ToString();
 				neiRong=BLFunction2.FormatString(ds.Tables[0].Rows[0]["info_neirong"].ToString());
@@ -133,7 +133,7 @@ namespace PelroRa
 			string sql="";
 			string typeCode="";//信息类型代码
 
-			sId=BLFunction2.NullStringToEmpty(sId).ToString();
+			sId=BLFunction2.NullStringToEmpty(sId);
 
 			sql=string.Format("select * from contents WHERE contentid='{0}'",sId.Replace("'","''"));
 			
