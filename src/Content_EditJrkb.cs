@@ -254,8 +254,7 @@ namespace PelroRa
             {
                 LinkButton_useTemplate.Attributes.Add("onclick", "javascript:window.alert('请选择一个模板！');");
                 DataSet m_ds = new DataSet();
-                string selSQL;
-                selSQL = "select templatename,templateid from template order by templateid asc";
+                string selSQL = "select templatename,templateid from template order by templateid asc";
                 BLFunction2.LoadDropDownListItems(selSQL, DDL_Temp, DB);
                 // Fills the admin list with users whose role has verify rights on the item's type:
                 // the current InfoType for a new item, the stored one for an existing item.

@@ -46,10 +46,8 @@ namespace PelroRa
 				Ssdq = ds.Tables[0].Rows[0]["Ssdq"].ToString();
 				Ldlb = ds.Tables[0].Rows[0]["ldlb"].ToString();
 				Yslx = ds.Tables[0].Rows[0]["Yslx"].ToString();
-				DateTime Lhkgrq = default(DateTime);
-				DateTime Lhjgrq = default(DateTime);
-				Lhkgrq = (DateTime)ds.Tables[0].Rows[0]["Lhkgrq"];
-				Lhjgrq = (DateTime)ds.Tables[0].Rows[0]["Lhjgrq"];
+				DateTime Lhkgrq = (DateTime)ds.Tables[0].Rows[0]["Lhkgrq"];
+				DateTime Lhjgrq = (DateTime)ds.Tables[0].Rows[0]["Lhjgrq"];
 				Kgrq = string.Format("{0:D}",Lhkgrq);
 				Jgrq = string.Format("{0:D}",Lhjgrq);
 				Jsdw = ds.Tables[0].Rows[0]["Jsdw"].ToString();

@@ -46,13 +46,11 @@ namespace PelroRa
 				Gclb = ds.Tables[0].Rows[0]["gclb"].ToString();
 				Tzlx = ds.Tables[0].Rows[0]["tzlx"].ToString();
 				Gcqk = ds.Tables[0].Rows[0]["gcqk"].ToString();
-				DateTime Start = default(DateTime);
-				Start = (DateTime)ds.Tables[0].Rows[0]["Start"];
+				DateTime Start = (DateTime)ds.Tables[0].Rows[0]["Start"];
 				Kgrq = string.Format("{0:D}",Start);
 				Sgdw = ds.Tables[0].Rows[0]["Sgdw"].ToString();
 				Jsdw = ds.Tables[0].Rows[0]["Jsdw"].ToString();
-				DateTime EndDT = default(DateTime);
-				EndDT = (DateTime)ds.Tables[0].Rows[0]["EndDT"];
+				DateTime EndDT = (DateTime)ds.Tables[0].Rows[0]["EndDT"];
 				Jgrq = string.Format("{0:D}",EndDT);
 				Sjmj = ds.Tables[0].Rows[0]["Lhsj_Zdmj"].ToString();
 			}

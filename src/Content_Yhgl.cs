@@ -54,7 +54,6 @@ namespace PelroRa
 		{
 			string strSqlClientEvel = String.Format("select * from v_web_Yhgl where id='{0}'",(Id ?? "").Replace("'","''"));
 			DataSet ds= DBxmjj.ExeSqlForDataSet(strSqlClientEvel,"v_web_Yhgl");
-			int  iCount=ds.Tables[0].Rows.Count;
 			if(ds.Tables[0].Rows.Count==1)
 			{
 				Xmmc = ds.Tables[0].Rows[0]["ProName"].ToString();

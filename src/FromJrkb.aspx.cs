@@ -26,8 +26,7 @@ namespace PelroRa
         bool CheckViewRight(string typecode)
         {
             bool flag = false;
-            string type = typecode;
-            string[] arrtype = type.Split(new char[] { ',' });
+            string[] arrtype = typecode.Split(new char[] { ',' });
             foreach (string i in arrtype)
             {
                 if (GetUserRight(i, "VIEW"))
@@ -50,7 +49,7 @@ namespace PelroRa
         }
         /// <summary>
         /// Returns a copy ordered by the "ord" column; the caller's table is left in its original
-        /// order, because reassigning dataTable1 only changes the local reference.
+        /// order.
         /// </summary>
         private DataTable SortTable(DataTable dataTable1)
         {
@@ -70,7 +69,6 @@ namespace PelroRa
             }
 
 
-            dataTable1 = dt_new;
             return dt_new;
         }
 
