@@ -61,10 +61,10 @@ namespace PelroRa
 				}
 				else
 				{
-					string _resultd="";
+					string headname="";
 					if(InfoType.Length>=4)
-						_resultd = InfoType.Substring(0,4);
-					if(_resultd == "DEPT")
+						headname = InfoType.Substring(0,4);
+					if(headname == "DEPT")
 					ddl_Depts.SelectedIndex = ddl_Depts.Items.IndexOf(ddl_Depts.Items.FindByValue(InfoType));
 					else
 					{

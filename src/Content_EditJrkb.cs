@@ -70,7 +70,7 @@ namespace PelroRa
             }
             else
             {
-                string tablename;
+                string strInfoType;
                 DataSet m_ds = new DataSet();
                 string SQLstr;
 
@@ -86,7 +86,7 @@ namespace PelroRa
                     // New items start unapproved with info_status 0; only the list page's verify
                     // action sets it to 1.
                     m_ds.Tables[0].Rows[0]["info_status"] = 0;
-                    tablename = InfoType;
+                    strInfoType = InfoType;
                 }
                 else
                 {
@@ -94,7 +94,7 @@ namespace PelroRa
                     m_ds = DB.ExeSqlForDataSet(SQLstr, "Table");
                     // For an existing item the stored infotype is kept, not the current InfoType,
                     // so editing never moves an item to another type.
-                    tablename = m_ds.Tables[0].Rows[0]["infotype"].ToString();
+                    strInfoType = m_ds.Tables[0].Rows[0]["infotype"].ToString();
                 }
 
                // Copies every child control of the title box's container into matching row
@@ -112,8 +112,8 @@ namespace PelroRa
                     yxsj = System.DateTime.Now.ToShortDateString();
                 // The type must exist in d_infotype; if it does not, Rows[0] throws and the save
                 // is abandoned.
-                DataSet dsType = DB.ExeSqlForDataSet("select typename from d_infotype where infoType='" + EscapeSql(tablename) + "' ", "infoType");
-                string infotype = dsType.Tables["infoType"].Rows[0]["typename"].ToString();
+                DataSet dsType = DB.ExeSqlForDataSet("select typename from d_infotype where infoType='" + EscapeSql(strInfoType) + "' ", "infoType");
+                string infoTypeName = dsType.Tables["infoType"].Rows[0]["typename"].ToString();
                 dsType.Dispose();
                 //--开始upload文件
                 HttpFileCollection postedFiles = HttpContext.Current.Request.Files;//将所有上传的文件暂存在一个POSTEDFILECOLLECTION实例中
@@ -148,7 +148,7 @@ namespace PelroRa
 
                 // info_updatetime is always set to today, whatever value the controls supplied.
                 m_ds.Tables[0].Rows[0]["info_updatetime"] = System.DateTime.Now.ToShortDateString();
-                m_ds.Tables[0].Rows[0]["infotype"] = tablename;
+                m_ds.Tables[0].Rows[0]["infotype"] = strInfoType;
                 m_ds.Tables[0].Rows[0]["info_editor"] = SessionLoginName;
                 if (imgPaths != "")
                     m_ds.Tables[0].Rows[0]["info_img"] = imgPaths;

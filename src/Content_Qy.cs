@@ -20,9 +20,9 @@ namespace PelroRa
 		{
 			// 在此处放置用户代码以初始化页面
 			string ID = Request.QueryString["Id"];
-			DateToPage(ID);
+			DataToPage(ID);
 		}
-		private void DateToPage(string Id )
+		private void DataToPage(string Id )
 		{
 
 			string strSql = string.Format("select * from v_web_yxcbs where id='{0}'",(Id ?? "").Replace("'", "''"));

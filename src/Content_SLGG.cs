@@ -72,11 +72,11 @@ namespace PelroRa {
                     this.InfoType = this.ddl_Depts.SelectedValue;
                 }
                 else {
-                    string _resultd = "";
+                    string headname = "";
                     if ((this.InfoType.Length >= 4)) {
-                        _resultd = this.InfoType.Substring(0, 4);
+                        headname = this.InfoType.Substring(0, 4);
                     }
-                    if ((_resultd == "DEPT")) {
+                    if ((headname == "DEPT")) {
                         this.ddl_Depts.SelectedIndex = this.ddl_Depts.Items.IndexOf(this.ddl_Depts.Items.FindByValue(this.InfoType));
                     }
                     else {

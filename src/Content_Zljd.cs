@@ -46,17 +46,17 @@ namespace PelroRa
 			string Id =  Request.QueryString["Id"];
 
 
-			 DateToPage(Id);
+			 DataToPage(Id);
 
 		}
 		/// <summary>
 		/// 根据传进来的Id，查出数据，显示出来
 		/// </summary>
 		/// <param name="Id"></param>
-		private void DateToPage(string Id)
+		private void DataToPage(string Id)
 		{
-			string strSqlClientEvel = String.Format("select * from v_web_Zljd where id='{0}'",(Id ?? "").Replace("'","''"));
-			DataSet ds= DBxmjj.ExeSqlForDataSet(strSqlClientEvel,"v_web_Zljd");
+			string strSql = String.Format("select * from v_web_Zljd where id='{0}'",(Id ?? "").Replace("'","''"));
+			DataSet ds= DBxmjj.ExeSqlForDataSet(strSql,"v_web_Zljd");
 			if(ds.Tables[0].Rows.Count==1)
 			{
 				Xmmc = ds.Tables[0].Rows[0]["ProName"].ToString();

@@ -25,17 +25,17 @@ namespace PelroRa
         /// <returns>返回类型true 或者false</returns>
         bool CheckViewRight(string typecode)
         {
-            bool flag = false;
+            bool result = false;
             string[] arrtype = typecode.Split(new char[] { ',' });
-            foreach (string i in arrtype)
+            foreach (string type in arrtype)
             {
-                if (GetUserRight(i, "VIEW"))
+                if (GetUserRight(type, "VIEW"))
                 {
-                    flag = true;
+                    result = true;
                     break;
                 }
             }
-            return flag;
+            return result;
         }
         private void Page_Load(object sender, System.EventArgs e)
         {

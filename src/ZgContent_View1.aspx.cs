@@ -113,9 +113,9 @@ namespace PelroRa
 				infoType=BLFunction2.FormatString(ds.Tables[0].Rows[0]["infotype"].ToString());
 				From=ds.Tables[0].Rows[0]["info_from"].ToString();
 				Time=BLFunction2.FormatString(ds.Tables[0].Rows[0]["info_fabushijian"].ToString());
-				string num=ds.Tables[0].Rows[0]["info_click"].ToString();
-				if (num!="" && num!=null)
-					Click=int.Parse(num)+1;
+				string tempClick=ds.Tables[0].Rows[0]["info_click"].ToString();
+				if (tempClick!="" && tempClick!=null)
+					Click=int.Parse(tempClick)+1;
 				else Click=1;
 				string sqlStr="Update contents set info_click='"+Click+"' where contentID='"+ds.Tables[0].Rows[0]["contentid"].ToString().Replace("'","''")+"'";
 				DB.ExeSql(sqlStr);
@@ -156,9 +156,9 @@ namespace PelroRa
 			From=ds.Tables[0].Rows[0]["info_from"].ToString();
 			Time=BLFunction2.FormatString(ds.Tables[0].Rows[0]["info_fabushijian"].ToString());
 						
-			string num=ds.Tables[0].Rows[0]["info_click"].ToString();
-			if (num!="" && num!=null)
-				Click=int.Parse(num)+1;
+			string tempClick=ds.Tables[0].Rows[0]["info_click"].ToString();
+			if (tempClick!="" && tempClick!=null)
+				Click=int.Parse(tempClick)+1;
 			else Click=1;
 			string sqlStr=string.Format("Update contents set info_click='{0}' where contentid='{1}'",Click,sId.Replace("'","''"));
 
